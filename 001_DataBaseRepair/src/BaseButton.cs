@@ -117,6 +117,7 @@ namespace DataBaseRepair
             if (rect.Contains(new Point(e.X, e.Y)))
             {
                 this.Image = this.images.Images[0];
+                this.RaiseButtonClick();
             }
             else
             {

@@ -129,6 +129,7 @@ namespace DataBaseRepair
             {
                 this.Image = this.images.Images[0];
                 this.MakeTransparent(backColor);
+                this.RaiseButtonClick();
             }
             else
             {

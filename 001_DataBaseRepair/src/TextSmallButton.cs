@@ -127,6 +127,7 @@ namespace DataBaseRepair
             {
                 this.Image = this.images.Images[0];
                 this.MakeTransparent(backColor);
+                this.RaiseButtonClick();
             }
             else
             {
