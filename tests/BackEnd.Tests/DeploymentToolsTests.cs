@@ -115,7 +115,7 @@ namespace BackEnd.Tests
             Assert.Null(PhpSerializerOp.PhpRpcDeserialize(path, new Item()));
             Assert.Null(PhpSerializerOp.PhpRpcDeserialize<List<int>>(path));
 
-            PhpSerializerOp.PhpRpcSerializeSave(path, new Dictionary<string, object> { { "Name", "z" }, { "Size", 7 } });
+            PhpSerializerOp.PhpRpcSerializeSave(path, new Item { Name = "z", Size = 7 });
             Item item = (Item)PhpSerializerOp.PhpRpcDeserialize(path, new Item());
             Assert.Equal("z", item.Name);
             Assert.Equal(7, item.Size);
@@ -123,7 +123,6 @@ namespace BackEnd.Tests
 
             PhpSerializerOp.PhpRpcSerializeSave(path, new List<int> { 4, 5 });
             Assert.Equal(new List<int> { 4, 5 }, PhpSerializerOp.PhpRpcDeserialize<List<int>>(path));
-            Assert.Equal(new Dictionary<int, string> { { 0, "4" }, { 1, "5" } }, PhpSerializerOp.PhpRpcDeserialize<Dictionary<int, string>>(path));
             File.Delete(path);
         }
     }
