@@ -95,14 +95,14 @@ namespace DeploymentTools
         /// <param name="SerializeObject">要序列化的对象</param>
         public static void PhpRpcSerializeSave(string FullPath, Object SerializeObject)
         {
-            // Append mode adds to an existing file instead of replacing it, so calling this
-            // repeatedly stacks several serialized values; the deserializers read only the first
-            // one.
-            FileStream fs = new System.IO.FileStream(FullPath,
-                System.IO.FileMode.Append, System.IO.FileAccess.Write);
-            PHPFormatter serializable = new PHPFormatter();
-            serializable.Serialize(fs, SerializeObject);
-            fs.Close();                  
+            // Create mode replaces an earlier saved value, as the deserializers read only one.
+            using (FileStream fs = new System.IO.FileStream(FullPath,
+                System.IO.FileMode.Create, System.IO.FileAccess.Write))
+            {
+                PHPFormatter serializable = new PHPFormatter();
+                serializable.Serialize(fs, SerializeObject);
+                fs.Close();                  
+            }
         }
 
         /// <summary>
@@ -118,16 +118,18 @@ namespace DeploymentTools
                 return null;
             }
 
-            System.IO.FileStream fs = new System.IO.FileStream(FullPath,
-                System.IO.FileMode.OpenOrCreate);
-            PHPFormatter deserializable = new PHPFormatter();
+            using (System.IO.FileStream fs = new System.IO.FileStream(FullPath,
+                System.IO.FileMode.OpenOrCreate))
+            {
+                PHPFormatter deserializable = new PHPFormatter();
 
-            // Only the runtime type of DeserializeObject is used, so it must not be null; its
-            // value is thrown away and replaced by the converted result.
-            DeserializeObject = PHPConvert.ChangeType(
-                deserializable.Deserialize(fs), DeserializeObject.GetType());
-            fs.Close();
-            return DeserializeObject;
+                // Only the runtime type of DeserializeObject is used, so it must not be null; its
+                // value is thrown away and replaced by the converted result.
+                DeserializeObject = PHPConvert.ChangeType(
+                    deserializable.Deserialize(fs), DeserializeObject.GetType());
+                fs.Close();
+                return DeserializeObject;
+            }
         }
         /// <summary>
         ///  反序列部署操作对象(变成对象后,要再使用convert来转型处理)
@@ -142,14 +144,15 @@ namespace DeploymentTools
                 return default(T);
             }
 
-            System.IO.FileStream fs = new System.IO.FileStream(FullPath,
-                System.IO.FileMode.Open);
-            PHPFormatter deserializable = new PHPFormatter();          
-            // The stream is left open if Deserialize or ChangeType throws, because Close is not in
-            // a finally block.
-            T x = (T)PHPConvert.ChangeType(deserializable.Deserialize(fs), typeof(T));                
-            fs.Close();
-            return x;          
+            using (System.IO.FileStream fs = new System.IO.FileStream(FullPath,
+                System.IO.FileMode.Open))
+            {
+                PHPFormatter deserializable = new PHPFormatter();          
+                // The using block closes the stream also when Deserialize or ChangeType throws.
+                T x = (T)PHPConvert.ChangeType(deserializable.Deserialize(fs), typeof(T));                
+                fs.Close();
+                return x;          
+            }
         }
         #endregion
         

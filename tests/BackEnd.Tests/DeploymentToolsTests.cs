@@ -119,6 +119,8 @@ namespace BackEnd.Tests
             Item item = (Item)PhpSerializerOp.PhpRpcDeserialize(path, new Item());
             Assert.Equal("z", item.Name);
             Assert.Equal(7, item.Size);
+            PhpSerializerOp.PhpRpcSerializeSave(path, new Item { Name = "y", Size = 8 });
+            Assert.Equal(8, PhpSerializerOp.PhpRpcDeserialize<Item>(path).Size);
             File.Delete(path);
 
             PhpSerializerOp.PhpRpcSerializeSave(path, new List<int> { 4, 5 });
