@@ -1,5 +1,5 @@
 // Stand-in for ImageCollection of a commercial UI suite (namespace DevExpress.Utils), which no
-// package registry here serves. Written from its callers in 001_DataBaseRepair, with only the
+// package registry here serves. Written from its callers in DataBaseRepair, with only the
 // members they call: it cuts an image strip top down into frames of ImageSize.
 using System.Collections.Generic;
 using System.Drawing;

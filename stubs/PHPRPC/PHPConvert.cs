@@ -1,5 +1,5 @@
 // Stand-in for PHPConvert of the PHPRPC library (org.phprpc.util), which no package registry here
-// serves. Written from its callers in 002_DeploymentTools: it turns what PHPFormatter.Deserialize
+// serves. Written from its callers in DeploymentTools: it turns what PHPFormatter.Deserialize
 // gives (numbers, strings, List<object>, Dictionary<object, object>) into the type asked for.
 using System;
 using System.Collections;

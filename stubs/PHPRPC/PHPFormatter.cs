@@ -1,5 +1,5 @@
 // Stand-in for PHPFormatter of the PHPRPC library (org.phprpc.util), which no package registry
-// here serves. Written from its callers in 002_DeploymentTools, with only the members they call:
+// here serves. Written from its callers in DeploymentTools, with only the members they call:
 // it writes and reads PHP's serialize format (N; b: i: d: s: a: O:).
 using System;
 using System.Collections;
