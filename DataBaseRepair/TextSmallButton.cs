@@ -159,9 +159,9 @@ namespace DataBaseRepair
             if (this.backColor == Color.Empty)
                 return;
             // Only a Bitmap can be keyed; any other Image type is shown as it is.
-            Bitmap bbp = this.Image as Bitmap;
-            if (bbp != null)
-                bbp.MakeTransparent(this.backColor);
+            Bitmap bitmap = this.Image as Bitmap;
+            if (bitmap != null)
+                bitmap.MakeTransparent(this.backColor);
         }
 
     }

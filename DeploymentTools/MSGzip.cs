@@ -33,13 +33,13 @@ namespace DeploymentTools
                 using (MemoryStream ms = new MemoryStream())
                 {
                     //GZipStream压缩方法
-                    using (GZipStream Compresss = new GZipStream(
+                    using (GZipStream compressStream = new GZipStream(
                         ms,CompressionMode.Compress, true))
                     {
                         // The GZipStream must be disposed before ms is read, because disposing
                         // flushes the final deflate block and the gzip trailer; reading ms inside
                         // this block would give a truncated archive.
-                        Compresss.Write(sourceBuffer, 0, sourceBuffer.Length);
+                        compressStream.Write(sourceBuffer, 0, sourceBuffer.Length);
                     }
                     // leaveOpen was true, so ms is still usable here; ToArray copies only the
                     // written bytes, not the whole internal buffer.
@@ -72,14 +72,14 @@ namespace DeploymentTools
                 {
                     using (MemoryStream InMemory = new MemoryStream(sourceBuffer))
                     {
-                        using (GZipStream Decompresss = new GZipStream(
+                        using (GZipStream decompressStream = new GZipStream(
                             InMemory, CompressionMode.Decompress, true))
                         {
                             byte[] bDecompress = new byte[1024];  //1Kb的缓冲存储器
                             int len;
                             // Read returns 0 only at the end of the decompressed data, so the loop
                             // copies at most 1024 bytes per pass until the whole payload is out.
-                            while ((len = Decompresss.Read(bDecompress, 0, bDecompress.Length)) > 0)
+                            while ((len = decompressStream.Read(bDecompress, 0, bDecompress.Length)) > 0)
                             {
                                 OutMemory.Write(bDecompress, 0, len);
                             }
@@ -118,12 +118,12 @@ namespace DeploymentTools
                 // The caller owns the returned stream; leaveOpen true keeps it open after the
                 // GZipStream is disposed.
                 result = new MemoryStream();
-                using (GZipStream Compresss = new GZipStream(result,
+                using (GZipStream compressStream = new GZipStream(result,
                         CompressionMode.Compress, true))
                 {
                     // ToArray copies the whole source regardless of its current Position, so the
                     // source need not be rewound first.
-                    Compresss.Write(sourceStream.ToArray(),
+                    compressStream.Write(sourceStream.ToArray(),
                        0, (int)sourceStream.Length);
                 }
 
@@ -155,12 +155,12 @@ namespace DeploymentTools
                 // Decompression always starts from offset 0 whatever Position the caller left, so
                 // the input must hold only gzip data from its first byte.
                 sourceStream.Seek(0, SeekOrigin.Begin);
-                using (GZipStream Decompresss = new GZipStream(
+                using (GZipStream decompressStream = new GZipStream(
                     sourceStream, CompressionMode.Decompress, true))
                 {
                     byte[] bDecompress = new byte[1024];  //1Kb的缓冲存储器
                     int len;
-                    while ((len = Decompresss.Read(
+                    while ((len = decompressStream.Read(
                        bDecompress, 0, bDecompress.Length)) > 0)
                     {
                         result.Write(bDecompress, 0, len);
@@ -188,12 +188,12 @@ namespace DeploymentTools
         /// <returns>是否压缩成功</returns>
         public static bool CompressFile(string sourceFile, string zipFile)
         {
-            bool retsult = false;
+            bool result = false;
             // A missing source returns false before the target is touched, so an existing zipFile
             // survives this case.
             if (!File.Exists(sourceFile))
             {
-                return retsult;
+                return result;
             }
             
             FileStream sourceStream = null;
@@ -218,12 +218,12 @@ namespace DeploymentTools
                 {
                     compressStream.Write(buffer, 0, len);
                 }               
-                retsult = true;
+                result = true;
               
             }
             catch
             {
-                retsult = false;              
+                result = false;              
             }
             finally
             {
@@ -243,7 +243,7 @@ namespace DeploymentTools
                     targetStream.Close();
                 }
             }
-            return retsult;
+            return result;
         }
 
         /// <summary>
@@ -254,10 +254,10 @@ namespace DeploymentTools
         /// <returns>是否解压成功</returns>
         public static bool DecompressFile(string zipFile, string outFile)
         {
-            bool retsult = false;           
+            bool result = false;           
             if (!File.Exists(zipFile))
             {
-                return retsult;
+                return result;
             }
             FileStream sourceStream = null;
             FileStream targetStream = null;
@@ -281,12 +281,12 @@ namespace DeploymentTools
                 {
                     targetStream.Write(buffer, 0, len);
                 }               
-                retsult = true;
+                result = true;
                
             }
             catch
             {
-                retsult = false;            
+                result = false;            
             }
             finally
             {
@@ -303,7 +303,7 @@ namespace DeploymentTools
                     targetStream.Close();
                 }
             }
-            return retsult;
+            return result;
         }
 
         #endregion

@@ -22,12 +22,12 @@ namespace DeploymentTools
         public static Stream PHPFormatterSerialize(Stream SerializeStream,
             object o)
         {
-            PHPFormatter PhpSerializeer = new PHPFormatter();
+            PHPFormatter PhpSerializer = new PHPFormatter();
             // Only this method sets Encoding.Default. The others keep the formatter's own default
             // encoding but turn bytes to text with Encoding.Default, so the two paths may not give
             // the same bytes for non-ASCII strings.
-            PhpSerializeer.Encoding = System.Text.Encoding.Default;
-            PhpSerializeer.Serialize(SerializeStream, o);
+            PhpSerializer.Encoding = System.Text.Encoding.Default;
+            PhpSerializer.Serialize(SerializeStream, o);
             return SerializeStream;
         }           
 
@@ -45,8 +45,8 @@ namespace DeploymentTools
             
             using (MemoryStream SerializeStream = new MemoryStream())
             {
-                PHPFormatter PhpSerializeer = new PHPFormatter();
-                PhpSerializeer.Serialize(SerializeStream, t);
+                PHPFormatter PhpSerializer = new PHPFormatter();
+                PhpSerializer.Serialize(SerializeStream, t);
                 // MemoryStream.ToArray still works after Close, so the bytes can be read below.
                 SerializeStream.Close();
                 return System.Text.Encoding.Default.GetString(SerializeStream.ToArray());
@@ -65,8 +65,8 @@ namespace DeploymentTools
             using (MemoryStream DeserializeStream = new MemoryStream(
                 System.Text.Encoding.Default.GetBytes(s)))
             {
-                PHPFormatter PhpSerializeer = new PHPFormatter();
-                return PhpSerializeer.Deserialize(DeserializeStream);
+                PHPFormatter PhpSerializer = new PHPFormatter();
+                return PhpSerializer.Deserialize(DeserializeStream);
             }
         }
 
@@ -81,8 +81,8 @@ namespace DeploymentTools
             using (MemoryStream DeserializeStream = new MemoryStream(
                 System.Text.Encoding.Default.GetBytes(s)))
             {
-                PHPFormatter PhpSerializeer = new PHPFormatter();
-                return (T)PhpSerializeer.Deserialize(DeserializeStream);
+                PHPFormatter PhpSerializer = new PHPFormatter();
+                return (T)PhpSerializer.Deserialize(DeserializeStream);
             }
         }
         #endregion
