@@ -15,8 +15,7 @@ namespace DataBaseRepair
             // The strip is cut top down into 29x17 frames, so this size must match one state in
             // btn_close.
             this.images.ImageSize = new Size(29, 17);
-            Image img = Properties.Resources.btn_close;
-            this.images.AddImageStripVertical(img);
+            this.images.AddImageStripVertical(Properties.Resources.btn_close);
 
         }
     }

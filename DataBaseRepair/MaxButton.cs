@@ -15,8 +15,7 @@ namespace DataBaseRepair
             // The strip is cut top down into 28x17 frames, so this size must match one state in
             // btn_max.
             this.images.ImageSize = new Size(28, 17);
-            Image img = Properties.Resources.btn_max;
-            this.images.AddImageStripVertical(img);
+            this.images.AddImageStripVertical(Properties.Resources.btn_max);
 
         }
 
@@ -28,8 +27,7 @@ namespace DataBaseRepair
             if (intStatus == 1)
             {
                 this.images.Clear();
-                Image img = Properties.Resources.btn_max;
-                this.images.AddImageStripVertical(img);
+                this.images.AddImageStripVertical(Properties.Resources.btn_max);
             }
         }
     }

@@ -25,7 +25,7 @@ namespace DataBaseRepair
         {
             this.BackColor = Color.Transparent;
             this.Size = new System.Drawing.Size(120, 30);
-            this.Font = new Font("宋体", 11, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.Font = new Font("宋体", 11, FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 134);
             this.ForeColor =System.Drawing.Color.FromArgb(22, 62, 74);
             //创建图像集
             this.CreateImages(Properties.Resources.btn_09, 2);
@@ -43,9 +43,7 @@ namespace DataBaseRepair
             this.images = new ImageCollection();
             //设置图片集中的每个图片的大小
             this.images.ImageSize = new Size(this.Width , this.Height );
-            //得到需要转换的图片
-            Image orginImage = img;
-            images.AddImageStripVertical(orginImage);
+            images.AddImageStripVertical(img);
         }
 
 

@@ -19,7 +19,7 @@ namespace DataBaseRepair
             this.pic.BackColor = System.Drawing.Color.Transparent;
             this.txt.BackColor = System.Drawing.Color.Transparent;
             this.txt.BackColor = System.Drawing.Color.Transparent;
-            this.txt.Font = new Font("宋体", 9, FontStyle.Bold , System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.txt.Font = new Font("宋体", 9, FontStyle.Bold , System.Drawing.GraphicsUnit.Point, 134);
             this.txt.ForeColor = System.Drawing.Color.FromArgb( 255, 255, 255);
         }
 
@@ -139,8 +139,7 @@ namespace DataBaseRepair
             this.images = new ImageCollection();
             //设置图像集中每幅图像的大小
             this.images.ImageSize = new Size(this.Width, this.Height);
-            Image img =this.BackgroundImage ;
-            images.AddImageStripVertical(img);
+            images.AddImageStripVertical(this.BackgroundImage);
             // Recentred here because the control size may differ from when Text was last set.
             this.txt.Location = new Point((this.Width - this.txt.Width) / 2, (this.Height - this.txt.Height) / 2);
         }

@@ -21,7 +21,7 @@ namespace DataBaseRepair
         {
             this.BackColor = Color.Transparent;
             this.Size = new System.Drawing.Size(55, 22);
-            this.Font = new Font("宋体", 9, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.Font = new Font("宋体", 9, FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
             this.ForeColor =System.Drawing.Color.FromArgb(102, 118, 129);
             //创建图像集
             this.CreateImages(Properties.Resources.btn_05, 2);
@@ -39,11 +39,9 @@ namespace DataBaseRepair
             this.images = new ImageList();
             //设置图片集中的每个图片的大小
             this.images.ImageSize = new Size(this.Width , this.Height );
-            //得到需要转换的图片
-            Image orginImage = img;
             // The list returned here replaces the one created above. The handlers read frames 0 to
             // 2, so the list must hold at least three images.
-            images = ImageHelper.GetImageListByAverage(orginImage, 3, orderType);
+            images = ImageHelper.GetImageListByAverage(img, 3, orderType);
         }
 
 

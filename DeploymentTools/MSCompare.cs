@@ -111,8 +111,7 @@ namespace DeploymentTools
       /// <param name="y">值Y</param>
       private void Swap(ref object x, ref object y)
       {
-          object tmp = null;
-          tmp = x;
+          object tmp = x;
           x = y;
           y = tmp;
       }
